@@ -881,7 +881,7 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
                         ValidateTrue(State_filing_a_.IsTrue()
                             && StatePayers_state_a1_.IsMatch("^(SC)$")
                             && (!Employers_state_ID_no_a_.IsMatch("^(?!123456789|000000000|111111111|222222222|333333333|444444444|555555555|666666666|777777777|888888888|999999999)[0-9]{9}$")
-                             || Employers_state_ID_no_a_.IsEqual(Employer_ID_number_.Replace("-",""))
+                             || Employers_state_ID_no_a_.IsEqual(Employer_ID_number_?.Replace("-",""))
                              )
                       , "Please enter a valid Employer's state ID number in Box 15.", nameof(State_filing_a_), nameof(Employers_state_ID_no_a_));
                         // South Carolina rejects an ID that is not nine digits. It also rejects
@@ -890,7 +890,7 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
                         ValidateTrue(State_filing_b_.IsTrue()
                             && StatePayers_state_b1_.IsMatch("^(SC)$")
                             && (!Employers_state_ID_no_b_.IsMatch("^(?!123456789|000000000|111111111|222222222|333333333|444444444|555555555|666666666|777777777|888888888|999999999)[0-9]{9}$")
-                             || Employers_state_ID_no_b_.IsEqual(Employer_ID_number_.Replace("-", ""))
+                             || Employers_state_ID_no_b_.IsEqual(Employer_ID_number_?.Replace("-", ""))
                             )
                       , "Please enter a valid Employer's state ID number in Box 15.", nameof(State_filing_b_), nameof(Employers_state_ID_no_b_));
 
@@ -949,7 +949,7 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
                         // Iowa
                         ValidateTrue(State_filing_a_.IsTrue()
                             && StatePayers_state_a1_.IsMatch("^(IA)$")
-                            && (Employer_ID_number_.Replace("-", "").IsEqual(Employers_state_ID_no_a_.Replace("-","")) ||
+                            && ((Employer_ID_number_?.Replace("-", "")).IsEqual(Employers_state_ID_no_a_?.Replace("-","")) ||
                             (!Employers_state_ID_no_a_.IsMatch(@"^(?!123456789|987654321|111111111|222222222|333333333|444444444|555555555|666666666|777777777|888888888|999999999)([0-9]{9})$")
                             && !Employers_state_ID_no_a_.IsMatch("^(?!111111111111|222222222222|333333333333|444444444444|555555555555|666666666666|777777777777|888888888888|999999999999)([0-9]{12})$")))
                             , "Please enter a valid Employer's state ID number in Box 15.", nameof(State_filing_a_), nameof(Employers_state_ID_no_a_));
@@ -958,7 +958,7 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
                         // twelve digits, or is a listed placeholder.
                         ValidateTrue(State_filing_b_.IsTrue()
                             && StatePayers_state_b1_.IsMatch("^(IA)$")
-                            && (Employer_ID_number_.Replace("-", "").IsEqual(Employers_state_ID_no_b_.Replace("-", "")) ||
+                            && ((Employer_ID_number_?.Replace("-", "")).IsEqual(Employers_state_ID_no_b_?.Replace("-", "")) ||
                             (!Employers_state_ID_no_b_.IsMatch(@"^(?!123456789|987654321|111111111|222222222|333333333|444444444|555555555|666666666|777777777|888888888|999999999)([0-9]{9})$")
                             && !Employers_state_ID_no_b_.IsMatch("^(?!111111111111|222222222222|333333333333|444444444444|555555555555|666666666666|777777777777|888888888888|999999999999)([0-9]{12})$")))
                             , "Please enter a valid Employer's state ID number in Box 15.", nameof(State_filing_b_), nameof(Employers_state_ID_no_b_));
@@ -1083,13 +1083,13 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
                         //IOWA BOX 15
                         ValidateTrue(State_filing_a_.IsTrue()
                                   && StatePayers_state_a1_.IsMatch("^(IA)$")
-                                  && (Employer_ID_number_.Replace("-", "").IsEqual(Employers_state_ID_no_a_.Replace("-", "")) ||
+                                  && ((Employer_ID_number_?.Replace("-", "")).IsEqual(Employers_state_ID_no_a_?.Replace("-", "")) ||
                                       (!Employers_state_ID_no_a_.IsMatch(@"^(?!123456789|987654321|111111111|222222222|333333333|444444444|555555555|666666666|777777777|888888888|999999999)([0-9]{9})$")
                                        && !Employers_state_ID_no_a_.IsMatch("^(?!111111111111|222222222222|333333333333|444444444444|555555555555|666666666666|777777777777|888888888888|999999999999)([0-9]{12})$")))
                         , "Please enter a valid Employer's state ID number in Box 15.", nameof(State_filing_a_), nameof(Employers_state_ID_no_a_));
                         ValidateTrue(State_filing_b_.IsTrue()
                                   && StatePayers_state_b1_.IsMatch("^(IA)$")
-                                  && (Employer_ID_number_.Replace("-", "").IsEqual(Employers_state_ID_no_b_.Replace("-", "")) ||
+                                  && ((Employer_ID_number_?.Replace("-", "")).IsEqual(Employers_state_ID_no_b_?.Replace("-", "")) ||
                                       (!Employers_state_ID_no_b_.IsMatch(@"^(?!123456789|987654321|111111111|222222222|333333333|444444444|555555555|666666666|777777777|888888888|999999999)([0-9]{9})$")
                                        && !Employers_state_ID_no_b_.IsMatch("^(?!111111111111|222222222222|333333333333|444444444444|555555555555|666666666666|777777777777|888888888888|999999999999)([0-9]{12})$")))
                         , "Please enter a valid Employer's state ID number in Box 15.", nameof(State_filing_b_), nameof(Employers_state_ID_no_b_));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using FireFormData.Forms2025;
 using FireFormInterfaces;
 using FireFormInterfaces.Forms2025;
@@ -196,6 +197,18 @@ namespace FireFormData.Forms2025
             // IRS Pub 1220 - Section 4, field 4.2.5.13
             // Employees's Email Address
             ValidateTrue(!recipient.Email.IsEmpty() && !recipient.Email.IsMatch(@"^.+@[a-zA-Z0-9-]+\.[a-zA-Z0-9-.]+$"), "Please enter a valid email.", RecipientToField("Email"));
+        }
+
+        /// <summary>
+        /// Runs the form, payer and recipient rules afresh and returns a new list of the failures.
+        /// </summary>
+        public List<ValidatorResult> Validate()
+        {
+            _formErrors.Clear();
+            FormValidation();
+            PayerValidation(this);
+            RecipientValidation(this);
+            return new List<ValidatorResult>(_formErrors);
         }
 
         /// <summary>

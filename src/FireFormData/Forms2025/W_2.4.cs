@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using LanviLor;
 using FireFormInterfaces;
-using FireFormCode;
 using FireFormInterfaces.Forms2025;
 
 namespace FireFormData.Forms2025 {
@@ -126,5 +125,11 @@ namespace FireFormData.Forms2025 {
             returnMe.Add(new FieldDataString() { Name = "Employees_City_State_Zip_#", Value = Employees_City_State_Zip_});
             return returnMe;
         }
+    }
+
+    /// <summary>
+    /// Stores W-2 records; the DataOperationClass attribute on W_2 names it.
+    /// </summary>
+    public class W_2_DatabaseOperations {
     }
 }

@@ -1,8 +1,8 @@
 using LanviLor;
-using WelmeTixInterfaces;
+using FireFormInterfaces;
 using System.Collections.Generic;
 using System.Reflection;
-using WelmeTixInterfaces.Forms2025;
+using FireFormInterfaces.Forms2025;
 using System.Linq;
 using System.IO;
 using System;
@@ -40,17 +40,17 @@ namespace LanviLor.Forms2025
 			var itemsData = new List<List<FieldData>>();
 			foreach (var item in items)
 			{
-				var itm = item as WelmeTixData.Forms2025.W_2;
+				var itm = item as FireFormData.Forms2025.W_2;
 				var data = itm.ToFieldData();
 				itemsData.Add(data);
 			}
-			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.same_per_person, parameters.DefaultData);
+			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.SameRecipientPerPage, parameters.DefaultData);
 			var asmbl = Assembly.GetExecutingAssembly();
 			var stream = asmbl.GetManifestResourceStream(RESOURCE_NAME);
 
 
 			// The draft flag and the single-sided choice are passed straight to the generator.
-			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.single_sided);
+			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
 			foreach (var line in dataList)
 			{
 				gen.ApplyDataToPage(line);
@@ -76,16 +76,16 @@ namespace LanviLor.Forms2025
 			var itemsData = new List<List<FieldData>>();
 			foreach (var item in items)
 			{
-				var itm = item as WelmeTixData.Forms2025.W_2;
+				var itm = item as FireFormData.Forms2025.W_2;
 				var data = itm.ToFieldData();
 				itemsData.Add(data);
 			}
-			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.same_per_person, parameters.DefaultData);
+			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.SameRecipientPerPage, parameters.DefaultData);
 			var asmbl = Assembly.GetExecutingAssembly();
 			var stream = asmbl.GetManifestResourceStream(RESOURCE_NAME);
 
 
-			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.single_sided);
+			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
 			foreach (var line in dataList)
 			{
 				gen.ApplyDataToPage(line);

@@ -1,7 +1,6 @@
-using WelmeTixData.Forms2025;
-using WelmeTixInterfaces;
-using WelmeTixInterfaces.Forms2025;
-using Forms2025_Interfaces;
+using FireFormData.Forms2025;
+using FireFormInterfaces;
+using FireFormInterfaces.Forms2025;
 using System;
 using System.IO;
 using System.Linq;
@@ -71,7 +70,7 @@ namespace LanviLor.Forms2025
          Stream resourceStream = assembly.GetManifestResourceStream(RESOURCE_NAME);
          Generate generate = new Generate(resourceStream,
                                           parameters.IsDraft,
-                                          parameters.PrintType == PrintParameters.PrintTypeEnum.Inside);
+                                          parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
          foreach (var data in formsDataPerPage)
          {
             /* Apply the data to the form */
@@ -124,7 +123,7 @@ namespace LanviLor.Forms2025
          Stream resourceStream = assembly.GetManifestResourceStream(RESOURCE_NAME);
          Generate generate = new Generate(resourceStream,
                                           parameters.IsDraft,
-                                          parameters.PrintType == PrintParameters.PrintTypeEnum.Inside);
+                                          parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
          foreach (var data in formsDataPerPage)
          {
             /* Apply the data to the form */

@@ -1,0 +1,96 @@
+namespace FireFormInterfaces.Forms2025;
+
+// The 2025 form types. A record implements the one for its form, and the shared validation rules
+// test for them with "is"; none of them has a member yet.
+
+public interface IW_2
+{
+}
+
+public interface IW_2C
+{
+}
+
+public interface I_1042_S
+{
+}
+
+public interface I_1094_C
+{
+}
+
+public interface I_1095_B
+{
+}
+
+public interface I_1095_C
+{
+}
+
+public interface I_1098
+{
+}
+
+public interface I_1098_T
+{
+}
+
+public interface I_1099_B
+{
+}
+
+public interface I_1099_C
+{
+}
+
+public interface I_1099_DIV
+{
+}
+
+public interface I_1099_G
+{
+}
+
+public interface I_1099_INT
+{
+}
+
+public interface I_1099_K
+{
+}
+
+public interface I_1099_MISC
+{
+}
+
+public interface I_1099_NEC
+{
+}
+
+public interface I_1099_R
+{
+}
+
+public interface I_1099_S
+{
+}
+
+public interface I_5498
+{
+}
+
+public interface I_5498_QA
+{
+}
+
+public interface I_5498_SA
+{
+}
+
+public interface I_940
+{
+}
+
+public interface I_941
+{
+}

@@ -1,0 +1,6 @@
+namespace FireFormInterfaces;
+
+public interface IId
+{
+    long Id { get; set; }
+}
