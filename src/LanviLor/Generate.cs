@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using PdfSharp.Drawing;
@@ -118,7 +119,7 @@ namespace LanviLor
 		{
 			if (text == "")
 				return;
-			double size = System.Math.Min(10, box.Height * 0.8);
+			double size = Math.Min(10, box.Height * 0.8);
 			double width = gfx.MeasureString(text, new XFont("Arial", size)).Width;
 			if (width > box.Width - 4)
 				size = size * (box.Width - 4) / width;

@@ -32,7 +32,7 @@ public class PrintTests
     /// The text in the upper or lower half of a page, where a two-per-page layout puts its slots.
     /// </summary>
     private static string Half(Page page, bool upper) =>
-        string.Concat(page.Letters.Where(l => l.GlyphRectangle.Bottom > page.Height / 2 == upper).Select(l => l.Value));
+        string.Concat(page.Letters.Where(l => l.BoundingBox.Bottom > page.Height / 2 == upper).Select(l => l.Value));
 
     [Theory]
     [InlineData(typeof(PrintW2_Copy1_2025_FrVwing))]

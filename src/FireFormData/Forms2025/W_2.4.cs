@@ -128,7 +128,8 @@ namespace FireFormData.Forms2025 {
     }
 
     /// <summary>
-    /// Stores W-2 records; the DataOperationClass attribute on W_2 names it.
+    /// The data operation class that the DataOperationClass attribute on W_2 names. Nothing calls a
+    /// member of it yet.
     /// </summary>
     public class W_2_DatabaseOperations {
     }
