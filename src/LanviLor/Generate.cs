@@ -119,12 +119,12 @@ namespace LanviLor
 		{
 			if (text == "")
 				return;
-			double size = Math.Min(10, box.Height * 0.8);
-			double width = gfx.MeasureString(text, new XFont("Arial", size)).Width;
+			var font = new XFont("Arial", Math.Min(10, box.Height * 0.8));
+			double width = gfx.MeasureString(text, font).Width;
 			if (width > box.Width - 4)
-				size = size * (box.Width - 4) / width;
+				font = new XFont("Arial", font.Size * (box.Width - 4) / width);
 			box.Inflate(-2, 0);
-			gfx.DrawString(text, new XFont("Arial", size), XBrushes.Black, box, XStringFormats.CenterLeft);
+			gfx.DrawString(text, font, XBrushes.Black, box, XStringFormats.CenterLeft);
 		}
 	}
 }
