@@ -101,6 +101,14 @@ public class PrintTests
         Assert.DoesNotContain("LOWERSLOT", Half(pages[0], upper: true));
         Assert.Contains("LOWERSLOT", Half(pages[0], upper: false));
         Assert.DoesNotContain("LOWERSLOT", pages[1].Text);
+
+        parameters.FormKind = PrintParameters.FormKindEnum.SameRecipientPerPage;
+        foreach (var layout in new IPrint[] { new Print_5204_2025_Output(), new Print_5202_2025_Output() })
+        {
+            Page page = Pages(layout.PrintToPDF(Records("ALPHA"), parameters))[0];
+            Assert.Contains("LOWERSLOT", Half(page, upper: false));
+            Assert.Equal(2, page.Text.Split("LOWERSLOT").Length);
+        }
     }
 
     [Fact]

@@ -188,5 +188,7 @@ public class W_2ValidationTests
         Assert.StartsWith("Recipient last name may only contain", Messages(recipient, "Employees_last_name_").Single());
         Assert.Equal(new[] { "Please enter a valid country code." }, Messages(ValidateComplete(w => w.Employees_country_ = "ZQ"), "Employees_country_"));
         Assert.Equal(new[] { "Please enter a valid ZIP code." }, Messages(ValidateComplete(w => w.Employees_ZIP_code_ = "12345 6789"), "Employees_ZIP_code_"));
+        Assert.Equal(new[] { "Recipient's Middle Initial may only contain 1 alpha character." },
+            Messages(ValidateComplete(w => w.Employees_initial_ = "QUINCY"), "Employees_initial_"));
     }
 }

@@ -142,7 +142,7 @@ namespace FireFormData.Forms2025
             
             // IRS Pub 1220 - Section 4, field 4.2.5.4
             // Employee's Middle Initial
-            ValidateTrue(!recipient.MiddleName.IsEmpty() && !recipient.MiddleName.IsMatch(@"^[a-zA-Z]*$|^$"), "Recipient's Middle Initial may only contain 1 alpha character.", RecipientToField("MiddleName"));
+            ValidateTrue(!recipient.MiddleName.IsEmpty() && !recipient.MiddleName.IsMatch(@"^[a-zA-Z]$|^$"), "Recipient's Middle Initial may only contain 1 alpha character.", RecipientToField("MiddleName"));
 
             // IRS Pub 1220 - Section 4, field 4.2.5.5
             // Employee's Suffix - optional field. Must contain only A-Z, 0-9, hyphens, apostrophes, period, comma, ampersand

@@ -150,8 +150,8 @@ namespace LanviLor.Forms2025
                                                   List<FieldData> defaultData)
       {
          List<List<FieldData>> result = new List<List<FieldData>>();
-         // Same-recipient mode fills both slots with the same form. The full default set is added
-         // twice, once per slot.
+         // Same-recipient mode fills both slots with the same form. Each slot takes the defaults
+         // whose names end in its number.
          if (sameRecipientPerPage == true)
          {
             foreach (var form in data)
@@ -173,7 +173,7 @@ namespace LanviLor.Forms2025
 
                   if (defaultData.Count > 0)
                   {
-                     tempResult.AddRange(defaultData);
+                     tempResult.AddRange(defaultData.Where(q => q.Name.EndsWith(i.ToString())));
                   }
                }
                result.Add(tempResult);

@@ -116,7 +116,7 @@ namespace LanviLor.Forms2025
 							tmpDataRow.Add(fieldClone);
 						}
 						if (defaultData.Count > 0)
-							tmpDataRow.AddRange(defaultData);
+							tmpDataRow.AddRange(defaultData.Where(q => q.Name.EndsWith(frmi.ToString())));
 					}
 					tmpData.Add(tmpDataRow);
 				}
