@@ -173,7 +173,7 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
             // The cap equals the wage base above times 6.2%: 176,100 × 0.062 = 10,918.20. Keep the
             // two constants in step.
             ValidateTrue(!Social_security_withheld_.IsZero()
-                      && Social_security_withheld_.IsGreaterThan(Convert.ToDecimal(10918.20))
+                      && Social_security_withheld_.IsGreaterThan(10918.20m)
                        , "Social Security Tax withheld (Box 4) cannot exceed $10,918.20.", nameof(Social_security_withheld_));
 
             // Rejects a positive Box 6 with an empty Box 5, and any non-zero Box 6 that is at
@@ -200,7 +200,7 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
             // is not.
             ValidateTrue(Kind_of_Payer_.IsEqual("H")
                       && !Medicare_wages_tips_.IsZero()
-                      && Medicare_wages_tips_.IsLessThan(Convert.ToDecimal(2800.00))
+                      && Medicare_wages_tips_.IsLessThan(2800.00m)
                        , "Box 5 is less than the current year minimum of $2,800. Enter at least $2,800 or 0 in Medicare Wages."
                                             , nameof(Medicare_wages_tips_)
                        , nameof(Kind_of_Payer_));
@@ -475,22 +475,22 @@ public partial class W_2 : IW_2, IId, IFormValidation, IFireFormPayer, IFireForm
             // Code FF amounts are capped at 12,800 per slot. Each of the four slots is checked on
             // its own.
             ValidateTrue(_12_code_a_.IsEqual("FF")
-                      && _12_amt_a_.IsGreaterThan(Convert.ToDecimal(12800.00))
+                      && _12_amt_a_.IsGreaterThan(12800.00m)
                        , "The maximum amount in Box 12 cannot exceed $12,800 when code FF is selected."
                        , nameof(_12_code_a_)
                        , nameof(_12_amt_a_));
             ValidateTrue(_12_code_b_.IsEqual("FF")
-                      && _12_amt_b_.IsGreaterThan(Convert.ToDecimal(12800.00))
+                      && _12_amt_b_.IsGreaterThan(12800.00m)
                        , "The maximum amount in Box 12 cannot exceed $12,800 when code FF is selected."
                        , nameof(_12_code_b_)
                        , nameof(_12_amt_b_));
             ValidateTrue(_12_code_c_.IsEqual("FF")
-                      && _12_amt_c_.IsGreaterThan(Convert.ToDecimal(12800.00))
+                      && _12_amt_c_.IsGreaterThan(12800.00m)
                        , "The maximum amount in Box 12 cannot exceed $12,800 when code FF is selected."
                        , nameof(_12_code_c_)
                        , nameof(_12_amt_c_));
             ValidateTrue(_12_code_d_.IsEqual("FF")
-                      && _12_amt_d_.IsGreaterThan(Convert.ToDecimal(12800.00))
+                      && _12_amt_d_.IsGreaterThan(12800.00m)
                        , "The maximum amount in Box 12 cannot exceed $12,800 when code FF is selected."
                        , nameof(_12_code_d_)
                        , nameof(_12_amt_d_));
