@@ -30,8 +30,7 @@ namespace LanviLor.Forms2025
 		public List<IW_2> ExtractOperableItems(List<object> objects)
 		{
 			var type = typeof(IW_2);
-			var items = objects.Where(q => type.IsAssignableFrom(q.GetType())).Select(q => (IW_2)q).ToList();
-			return items;
+			return objects.Where(q => type.IsAssignableFrom(q.GetType())).Select(q => (IW_2)q).ToList();
 		}
 
 		public Stream PrintToPDF(List<object> forms, PrintParameters parameters)
@@ -42,15 +41,13 @@ namespace LanviLor.Forms2025
 			var itemsData = new List<List<FieldData>>();
 			foreach (var item in items)
 			{
-				var itm = item as FireFormData.Forms2025.W_2;
-				var data = itm.ToFieldData();
-				itemsData.Add(data);
+				var w2 = item as FireFormData.Forms2025.W_2;
+				itemsData.Add(w2.ToFieldData());
 			}
 			// Groups the field lists into one list per page. Same-per-person mode repeats each
 			// statement in every slot on its page.
 			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.SameRecipientPerPage, parameters.DefaultData);
-			var asmbl = Assembly.GetExecutingAssembly();
-			var stream = asmbl.GetManifestResourceStream(RESOURCE_NAME);
+			var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(RESOURCE_NAME);
 
 
 			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
@@ -79,13 +76,11 @@ namespace LanviLor.Forms2025
 			var itemsData = new List<List<FieldData>>();
 			foreach (var item in items)
 			{
-				var itm = item as FireFormData.Forms2025.W_2;
-				var data = itm.ToFieldData();
-				itemsData.Add(data);
+				var w2 = item as FireFormData.Forms2025.W_2;
+				itemsData.Add(w2.ToFieldData());
 			}
 			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.SameRecipientPerPage, parameters.DefaultData);
-			var asmbl = Assembly.GetExecutingAssembly();
-			var stream = asmbl.GetManifestResourceStream(RESOURCE_NAME);
+			var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(RESOURCE_NAME);
 
 
 			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
@@ -110,7 +105,7 @@ namespace LanviLor.Forms2025
 				foreach (var form in data)
 				{
 					var tmpDataRow = new List<FieldData>();
-					for (var frmi = 1; frmi <= numberOfFormsPerPage; frmi++)
+					for (var formNo = 1; formNo <= numberOfFormsPerPage; formNo++)
 					{
 						foreach (var field in form)
 						{
@@ -118,7 +113,7 @@ namespace LanviLor.Forms2025
 							// Only names containing "#" get a slot suffix. Other fields are shared
 							// by every slot on the page.
 							if (fieldClone.Name.Contains("#"))
-								fieldClone.Name = fieldClone.Name + frmi.ToString();
+								fieldClone.Name = fieldClone.Name + formNo.ToString();
 							tmpDataRow.Add(fieldClone);
 						}
 						if (defaultData.Count > 0)
@@ -145,8 +140,7 @@ namespace LanviLor.Forms2025
 					{
 						// Default fields are matched to a slot by their trailing digit. A default
 						// name ending in another digit is left off this slot.
-						var dDat = defaultData.Where(q => q.Name.EndsWith(formNo.ToString())).ToList();
-						tmpDataRow.AddRange(dDat);
+						tmpDataRow.AddRange(defaultData.Where(q => q.Name.EndsWith(formNo.ToString())));
 					}
 					// After the last slot on a page, the page is closed and numbering restarts at
 					// 1.

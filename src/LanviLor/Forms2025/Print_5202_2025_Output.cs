@@ -28,8 +28,7 @@ namespace LanviLor.Forms2025
 		public List<IW_2> ExtractOperableItems(List<object> objects)
 		{
 			var type = typeof(IW_2);
-			var items = objects.Where(q => type.IsAssignableFrom(q.GetType())).Select(q => (IW_2)q).ToList();
-			return items;
+			return objects.Where(q => type.IsAssignableFrom(q.GetType())).Select(q => (IW_2)q).ToList();
 		}
 
 		public Stream PrintToPDF(List<object> forms, PrintParameters parameters)
@@ -41,13 +40,11 @@ namespace LanviLor.Forms2025
 			var itemsData = new List<List<FieldData>>();
 			foreach (var item in items)
 			{
-				var itm = item as FireFormData.Forms2025.W_2;
-				var data = itm.ToFieldData();
-				itemsData.Add(data);
+				var w2 = item as FireFormData.Forms2025.W_2;
+				itemsData.Add(w2.ToFieldData());
 			}
 			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.SameRecipientPerPage, parameters.DefaultData);
-			var asmbl = Assembly.GetExecutingAssembly();
-			var stream = asmbl.GetManifestResourceStream(RESOURCE_NAME);
+			var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(RESOURCE_NAME);
 
 
 			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
@@ -75,13 +72,11 @@ namespace LanviLor.Forms2025
 			var itemsData = new List<List<FieldData>>();
 			foreach (var item in items)
 			{
-				var itm = item as FireFormData.Forms2025.W_2;
-				var data = itm.ToFieldData();
-				itemsData.Add(data);
+				var w2 = item as FireFormData.Forms2025.W_2;
+				itemsData.Add(w2.ToFieldData());
 			}
 			var dataList = FillFormsData(itemsData, FORMS_PER_PAGE, parameters.FormKind == PrintParameters.FormKindEnum.SameRecipientPerPage, parameters.DefaultData);
-			var asmbl = Assembly.GetExecutingAssembly();
-			var stream = asmbl.GetManifestResourceStream(RESOURCE_NAME);
+			var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(RESOURCE_NAME);
 
 
 			var gen = new Generate(stream, parameters.IsDraft, parameters.PrintType == PrintParameters.PrintTypeEnum.SingleSided);
@@ -106,17 +101,17 @@ namespace LanviLor.Forms2025
 				foreach (var form in data)
 				{
 					var tmpDataRow = new List<FieldData>();
-					for (var frmi = 1; frmi <= numberOfFormsPerPage; frmi++)
+					for (var formNo = 1; formNo <= numberOfFormsPerPage; formNo++)
 					{
 						foreach (var field in form)
 						{
 							var fieldClone = field.Clone();
 							if (fieldClone.Name.Contains("#"))
-								fieldClone.Name = fieldClone.Name + frmi.ToString();
+								fieldClone.Name = fieldClone.Name + formNo.ToString();
 							tmpDataRow.Add(fieldClone);
 						}
 						if (defaultData.Count > 0)
-							tmpDataRow.AddRange(defaultData.Where(q => q.Name.EndsWith(frmi.ToString())));
+							tmpDataRow.AddRange(defaultData.Where(q => q.Name.EndsWith(formNo.ToString())));
 					}
 					tmpData.Add(tmpDataRow);
 				}
@@ -141,8 +136,7 @@ namespace LanviLor.Forms2025
 					{
 						// Slot filtering relies on the default field names ending in the slot
 						// digit.
-						var dDat = defaultData.Where(q => q.Name.EndsWith(formNo.ToString())).ToList();
-						tmpDataRow.AddRange(dDat);
+						tmpDataRow.AddRange(defaultData.Where(q => q.Name.EndsWith(formNo.ToString())));
 					}
 					if (formNo >= numberOfFormsPerPage)
 					{

@@ -32,9 +32,8 @@ namespace LanviLor.Forms2025
       public List<IW_2> ExtractOperableItems(List<object> objects)
       {
          Type intType = typeof(IW_2);
-         var sublist = objects.Where(q => intType.IsAssignableFrom(q.GetType()))
-                              .Select(q => (IW_2)q).ToList();
-         return sublist;
+         return objects.Where(q => intType.IsAssignableFrom(q.GetType()))
+                       .Select(q => (IW_2)q).ToList();
       }
 
       public Stream PrintToPDF(List<object> forms,
@@ -55,9 +54,7 @@ namespace LanviLor.Forms2025
             W_2 type_form = form as W_2;
             // Each form gives its own field list. FillFormsData clones these fields before
             // renaming them.
-            List<FieldData> f = type_form.ToFieldData();
-
-            formsData.Add(f);
+            formsData.Add(type_form.ToFieldData());
          }
 
          /* Fill the data to form date per page */
@@ -108,9 +105,7 @@ namespace LanviLor.Forms2025
          foreach (var form in formsList)
          {
             W_2 type_form = form as W_2;
-            List<FieldData> f = type_form.ToFieldData();
-
-            formsData.Add(f);
+            formsData.Add(type_form.ToFieldData());
          }
 
          /* Fill the data to form date per page */
@@ -198,8 +193,7 @@ namespace LanviLor.Forms2025
                {
                   // Only defaults whose names end in the current slot number are added, for
                   // example names ending in "1" for slot 1.
-                  var sub = defaultData.Where(q => q.Name.EndsWith(formNo.ToString())).ToList();
-                  tempResult.AddRange(sub);
+                  tempResult.AddRange(defaultData.Where(q => q.Name.EndsWith(formNo.ToString())));
                }
                if (formNo >= numberOfFormsPerPage)
                {
